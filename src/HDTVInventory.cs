@@ -40,14 +40,14 @@ namespace LansaLor
             onSaleToggleButton = FindViewById<ToggleButton>(Resource.Id.onSaleToggleButton);
             commercialDisplayToggleButton = FindViewById<ToggleButton>(Resource.Id.commercialDisplayToggleButton);
 
-            searchButton = FindViewById<Button>(Resource.Id.hdtvInventorySearchButton);
+            searchButton = FindViewById<Button>(Resource.Id.searchButton);
             searchButton.Click += searchButton_Click;
 
             //show last synced time
-            lastSyncedOnTextView = FindViewById<TextView>(Resource.Id.lastSyncedOnHDTVTextView);
+            lastSyncedOnTextView = FindViewById<TextView>(Resource.Id.lastSyncOnTextView);
             lastSyncedOnTextView.Text = "Last Synced On: " + MemoryCache.DATA_SYNC_TIME.ToString();
 
-            resultLinearLayout = FindViewById<LinearLayout>(Resource.Id.hdtvInventoryLinearLayout);
+            resultLinearLayout = FindViewById<LinearLayout>(Resource.Id.resultLinearLayout);
 
             // This runs after every FindViewById because it assigns adapters to those fields.
             initializeSpinner();

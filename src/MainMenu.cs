@@ -21,6 +21,7 @@ namespace LansaLor
             CreateTab(typeof(OutsideFacingCalculator), "outside_facing_calculator", "Outside Facing", 0);
             CreateTab(typeof(InsideFacingCalculator), "inside_facing_calculator", "Inside Facing", 0);
             CreateTab(typeof(HDTVInventory), "tv_finder", "HDTV Inventory", 0);
+            CreateTab(typeof(FactsSheet), "facts_sheet", "Facts Sheet", 0);
         }
 
         /// <summary>

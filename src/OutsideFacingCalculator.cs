@@ -33,11 +33,11 @@ namespace LansaLor
             base.OnCreate(bundle);
 
             //set layout
-            SetContentView(Resource.Layout.OutsideFacingCalculatorView);
+            SetContentView(Resource.Layout.OutsideFacingCalculator);
 
             //find ui elements
             trafficDensitySpinner = FindViewById<Spinner>(Resource.Id.trafficDensitySpinner);
-            customerInStorePerHourEditText = FindViewById<EditText>(Resource.Id.customerInStorePerHourEditText);
+            customerInStorePerHourEditText = FindViewById<EditText>(Resource.Id.customersInStorePerHourEditText);
             salePerDayEditText = FindViewById<EditText>(Resource.Id.salePerDayEditText);
             dollarPerSaleEditText = FindViewById<EditText>(Resource.Id.dollarPerSaleEditText);
             hoursOpenedPerDayEditText = FindViewById<EditText>(Resource.Id.hoursOpenedPerDayEditText);
