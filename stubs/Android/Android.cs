@@ -91,10 +91,7 @@ namespace Android.Content
     {
         public DialogClickEventArgs(int which)
         {
-            Which = which;
         }
-
-        public int Which { get; }
     }
 }
 
@@ -141,10 +138,8 @@ namespace Android.Views
     {
         public View(Context context)
         {
-            Context = context;
         }
 
-        public Context Context { get; }
         public int Id { get; set; } = -1;
         public int MinimumWidth { get; private set; }
         public int PaddingLeft { get; private set; }
@@ -304,12 +299,7 @@ namespace Android.Widget
         {
             public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
             {
-                Parent = parent;
-                Position = position;
             }
-
-            public AdapterView Parent { get; }
-            public int Position { get; }
         }
     }
 
