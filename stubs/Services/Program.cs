@@ -46,7 +46,7 @@ namespace Services
             return listener;
         }
 
-        private static string File(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+        private static string DataFile(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
 
         private static void Serve(TcpClient client)
         {
@@ -89,7 +89,7 @@ namespace Services
         {
             if (path == "/webservices/DBDataAccess/CRMInfoCollection.asmx" && action == "http://services.example/GetLatestHDTVOptions")
             {
-                string[] rows = System.IO.File.ReadAllLines(File("hdtv-options.tsv")).Where(l => l.Trim() != "").ToArray();
+                string[] rows = File.ReadAllLines(DataFile("hdtv-options.tsv")).Where(l => l.Trim() != "").ToArray();
                 string[] names = rows[0].Split('\t');
                 return Envelope("GetLatestHDTVOptions", rows.Skip(1).Select(row => new XElement(services + "Info_HDTV_Options",
                     names.Zip(row.Split('\t'), (name, value) => value == "" ? null : new XElement(services + name, value)))));
@@ -98,7 +98,7 @@ namespace Services
             {
                 XElement request = XDocument.Load(new MemoryStream(body)).Descendants(services + "IsAuthenticated").First();
                 string pair = request.Element(services + "username")?.Value + "\t" + request.Element(services + "password")?.Value;
-                return Envelope("IsAuthenticated", System.IO.File.ReadAllLines(File("users.tsv")).Contains(pair) ? "true" : "false");
+                return Envelope("IsAuthenticated", File.ReadAllLines(DataFile("users.tsv")).Contains(pair) ? "true" : "false");
             }
             return null;
         }

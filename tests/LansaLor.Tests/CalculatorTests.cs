@@ -126,10 +126,10 @@ namespace LansaLor.Tests
         [InlineData("Inside Facing", "goodsPropertySpinner", "Needs")]
         public void ClearEmptiesFieldsAndResults(string tab, string spinner, string choice)
         {
-            string[] screen = App.Screen(Run(tab, spinner, choice, "10 8 20 50 6 5000 100", "click calculateROIButton", "click clearButton"));
+            string output = Run(tab, spinner, choice, "10 8 20 50 6 5000 100", "click calculateROIButton", "click clearButton");
 
-            Assert.Empty(App.Results(string.Join("\n", screen)));
-            Assert.All(fields, id => Assert.Contains(screen, l => l.StartsWith(id + " \"\" (")));
+            Assert.Empty(App.Results(output));
+            Assert.All(fields, id => Assert.Contains(App.Screen(output), l => l.StartsWith(id + " \"\" (")));
         }
     }
 }
