@@ -146,7 +146,8 @@ namespace LansaLor
                 if (item.IsOnSale)
                 {
                     priceTextView.SetTextColor(Color.Red);
-                    priceTextView.Text += " [Sale End: " + item.SaleEndDateTime.Value.ToShortDateString() + "]";
+                    // The service may flag a sale without an end date; the price is then red alone.
+                    if (item.SaleEndDateTime.HasValue) priceTextView.Text += " [Sale End: " + item.SaleEndDateTime.Value.ToShortDateString() + "]";
                 }
 
                 ll.AddView(priceTextView);

@@ -106,6 +106,16 @@ namespace LansaLor
                 return;
             }
 
+            // Counts must be whole numbers within int and amounts numbers, or the input is rejected
+            // as an empty field is.
+            if (!int.TryParse(customerInStorePerHourEditText.Text, out _) || !int.TryParse(hoursOpenedPerDayEditText.Text, out _)
+                || !int.TryParse(salePerDayEditText.Text, out _) || !int.TryParse(daysOpenedPerWeekEditText.Text, out _)
+                || !decimal.TryParse(dollarPerSaleEditText.Text, out _) || !decimal.TryParse(costOfOwningDigitalSignageEditText.Text, out _)
+                || !decimal.TryParse(monthlyCostEditText.Text, out _))
+            {
+                return;
+            }
+
             // These starting values also cover any spinner text that no case matches.
             decimal percent = 1.30M, centimeterPerSecond = 0.76M;
 
@@ -152,7 +162,7 @@ namespace LansaLor
             gainAveragePurchaseTextView.Text = "Average dollar value per sale";
             resultLinearLayout.AddView(gainAveragePurchaseTextView);
 
-            // Parse throws on text that is not a number, and nothing here catches it.
+            // The checks above let through only text that Parse reads.
             decimal averagePurchaseBase = decimal.Parse(dollarPerSaleEditText.Text);
             decimal averagePurchaseNew = averagePurchaseBase * percent;
 
@@ -251,12 +261,12 @@ namespace LansaLor
                 investment -= profit * grossMultiplier;
 
                 // Because of the else, the stop test is skipped in the month break-even is
-                // reached. The loop ends once the balance is below minus twice the price.
+                // reached. The loop ends once the balance is below minus the price, a 100% return.
                 if (investment < 0 && !breakEvenChecker)
                 {
                     breakEvenChecker = true;
                 }
-                else if (investment < -2 * priceOfDisplay)
+                else if (investment < -priceOfDisplay)
                 {
                     break;
                 }

@@ -46,7 +46,7 @@ namespace LansaLor
                     return;
                 }
 
-                // The dialog stays up until the background thread below has filled the cache.
+                // The dialog stays up until the background thread below has filled the cache or failed.
                 ProgressDialog progressDialog = ProgressDialog.Show(this, "Please Wait...", "Downloading offline cache data....", true);
                 
                 // The download runs off the UI thread. Every view change inside it is posted back
@@ -54,10 +54,27 @@ namespace LansaLor
                 new System.Threading.Thread(new System.Threading.ThreadStart(delegate {
 
 
-                    cacheHDTVData();
+                    // A failed download closes the progress dialog and opens no menu on an empty cache.
+                    try
+                    {
+                        cacheHDTVData();
+                    }
+                    catch (Exception)
+                    {
+                        RunOnUiThread(() =>
+                        {
+                            progressDialog.Dismiss();
+                            AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                            builder.SetTitle("Cannot Establish Connection");
+                            builder.SetMessage("Cannot download the offline cache data. Please make sure you are connected to internet and try it again.");
+                            builder.SetPositiveButton("OK", alertDialogOKClicked);
+                            builder.Show();
+                        });
+                        return;
+                    }
 
                         //Done handling
-                        RunOnUiThread(() => progressDialog.Hide());
+                        RunOnUiThread(() => progressDialog.Dismiss());
 
                         RunOnUiThread(() => StartActivity(typeof(MainMenu)));
 

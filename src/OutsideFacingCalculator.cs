@@ -88,6 +88,12 @@ namespace LansaLor
             // "Select One" is the spinner placeholder and must match its text exactly. Any other
             // label not listed below falls to the default factor of 1.
             if (trafficDensitySpinner.SelectedItem.ToString() == "Select One") return;
+            // Counts must be whole numbers within int and amounts numbers, or the input is rejected
+            // as an empty field is. Zero walk-ins or zero sales leave no customers-per-sale ratio.
+            if (!int.TryParse(customerInStorePerHourEditText.Text, out int customersPerHour) || !int.TryParse(hoursOpenedPerDayEditText.Text, out int hoursPerDay)
+                || !int.TryParse(salePerDayEditText.Text, out int sales) || !int.TryParse(daysOpenedPerWeekEditText.Text, out _)) return;
+            if (!decimal.TryParse(dollarPerSaleEditText.Text, out _) || !decimal.TryParse(costOfOwningDigitalSignageEditText.Text, out _) || !decimal.TryParse(monthlyCostEditText.Text, out _)) return;
+            if (customersPerHour * hoursPerDay == 0 || sales == 0) return;
 
             //traffic density
             decimal trafficDensity = 1;
@@ -123,9 +129,8 @@ namespace LansaLor
 
 
 
-            // int.Parse throws FormatException on non-numeric text and OverflowException on values
-            // beyond int. The empty checks above do not guard against either, and the product can
-            // also overflow.
+            // The checks above let through only text that int.Parse reads. The product can still
+            // overflow.
             int currentCalculatedValue = (int.Parse(customerInStorePerHourEditText.Text) * int.Parse(hoursOpenedPerDayEditText.Text));
             // Signage adds up to five times the current traffic, scaled by density. Example: 10
             // per hour for 8 hours gives 80; Medium gives 80 * 5 * 0.35 = 140 extra, so 220. The
@@ -151,10 +156,10 @@ namespace LansaLor
 
             int salesPerDay = int.Parse(salePerDayEditText.Text);
             // This ratio is customers per sale, not sales per customer. Example: 80 walk-ins and
-            // 20 sales give 4. A sales value of 0 throws DivideByZeroException here.
+            // 20 sales give 4. A sales value of 0 was rejected above.
             decimal oldConversionRate = ((decimal)currentCalculatedValue) / ((decimal)salesPerDay);
             // Keeps the same customers-per-sale ratio for the larger crowd. Example: 220 / 4 gives
-            // 55. If there are zero walk-ins the ratio is 0 and this division throws. The cast
+            // 55. Zero walk-ins, which would make the ratio 0, were rejected above. The cast
             // truncates toward zero.
             int newSalesPerDay = (int)(((decimal)currentCalculatedValueWithDigitalSignage) / oldConversionRate);
             LinearLayout secondSectionResultPanel = new LinearLayout(this);
@@ -267,9 +272,9 @@ namespace LansaLor
                     continue;
                 }
 
-                // Stops once the gain reaches twice the purchase cost, which is 100% return on top
-                // of break-even. If this never happens, goodROIInMonth ends at 48.
-                if (currentAccountBalance < (-2M * costOfOwningDigitalSignage))
+                // Stops once the gain beyond break-even passes the purchase cost, which is a 100%
+                // return. If this never happens, goodROIInMonth ends at 48.
+                if (currentAccountBalance < -costOfOwningDigitalSignage)
                 {
                     break;
                 }

@@ -449,6 +449,9 @@ namespace Android.App
         {
             if (Host.Dialog == this) Host.Dialog = null;
         }
+
+        // The device keeps no window, so closing for good looks as hiding does.
+        public void Dismiss() => Hide();
     }
 
     public class AlertDialog : Dialog

@@ -91,7 +91,7 @@ namespace LansaLor.Tests
 
         // Outside: $125 more a day, $25 of it profit over 20 days, against a $2000 display.
         [Theory]
-        [InlineData("100", "\"Break Even\" \"6\" | \"+100% ROI\" \"16\" | \"DS Feasible\" \"+Good\" #00FF00")]
+        [InlineData("100", "\"Break Even\" \"6\" | \"+100% ROI\" \"11\" | \"DS Feasible\" \"+Good\" #00FF00")]
         [InlineData("600", "\"Break Even\" \"48\" | \"+100% ROI\" \"48\" | \"DS Feasible\" \"-Not Good\" #FF0000")]
         public void OutsideFacingReturnCountsTheMonths(string monthlyCost, string months)
         {
@@ -100,18 +100,23 @@ namespace LansaLor.Tests
 
         // Inside: $320.96 more a day, a fifth of it profit over 20 days, against a $5000 display.
         [Theory]
-        [InlineData("1000", "\"Break Even\" \"18\" | \"+100% ROI\" \"48\" | \"DS Feasible\" \"+Good\" #00FF00")]
+        [InlineData("1000", "\"Break Even\" \"18\" | \"+100% ROI\" \"36\" | \"DS Feasible\" \"+Good\" #00FF00")]
         [InlineData("1300", "\"Break Even\" \"48\" | \"+100% ROI\" \"48\" | \"DS Feasible\" \"-Not Good\" #FF0000")]
         public void InsideFacingReturnCountsTheMonths(string monthlyCost, string months)
         {
             Assert.Equal(months, App.Results(Inside("Needs", "10 8 20 10 5 5000 " + monthlyCost)).Last());
         }
 
-        // A shown result goes when the input turns invalid and Calculate is pressed again.
+        // A shown result goes when the input turns invalid and Calculate is pressed again; zero
+        // sales or walk-ins and counts that are not whole numbers within int are invalid too.
         [Theory]
         [InlineData("Outside Facing", "trafficDensitySpinner", "Medium", "select trafficDensitySpinner Select One")]
         [InlineData("Outside Facing", "trafficDensitySpinner", "Medium", "type monthlyCostEditText")]
+        [InlineData("Outside Facing", "trafficDensitySpinner", "Medium", "type salePerDayEditText 0")]
+        [InlineData("Outside Facing", "trafficDensitySpinner", "Medium", "type customersInStorePerHourEditText 0")]
+        [InlineData("Outside Facing", "trafficDensitySpinner", "Medium", "type hoursOpenedPerDayEditText 2.5")]
         [InlineData("Inside Facing", "goodsPropertySpinner", "Needs", "select goodsPropertySpinner Select One")]
+        [InlineData("Inside Facing", "goodsPropertySpinner", "Needs", "type daysOpenedPerWeekEditText 99999999999")]
         [InlineData("Inside Facing", "goodsPropertySpinner", "Needs", "type customersInStorePerHourEditText")]
         public void InvalidInputLeavesTheResultsEmpty(string tab, string spinner, string choice, string invalidate)
         {

@@ -42,6 +42,22 @@ namespace LansaLor.Tests
             }, App.Results(output));
         }
 
+        [Fact]
+        public void SaleWithoutEndDateShowsTheRedPriceAlone()
+        {
+            var sale = MemoryCache.HDTV_OPTION_ARRAY.First(o => o.DisplayProductName == "Samsung UN55 55in LED HDTV");
+            var end = sale.SaleEndDateTime;
+            sale.SaleEndDateTime = null;
+            try
+            {
+                Assert.Contains("\"$899.99\" #FF0000", App.Results(Run("select manufacturerSpinner Samsung", "click searchButton")));
+            }
+            finally
+            {
+                sale.SaleEndDateTime = end;
+            }
+        }
+
         // Each case searches everything first, so the filtered search must replace that list.
         [Theory]
         [InlineData("select displaySizeSpinner 46", "Sony Bravia 46in LED HDTV|Samsung 46in LED Display [C]")]
