@@ -36,15 +36,7 @@ namespace LansaLor.Tests
         [Fact]
         public void NoServiceReachableShowsCannotEstablishConnection()
         {
-            WebRequest.DefaultWebProxy = new WebProxy(ClosedPort());
-            try
-            {
-                App.Run(typeof(Login), "type loginEditText sales", "type passwordEditText demo123", "click loginButton");
-            }
-            finally
-            {
-                WebRequest.DefaultWebProxy = new WebProxy(App.ServicesProxy);
-            }
+            LogInThrough(new WebProxy(ClosedPort()));
 
             Assert.IsType<Login>(Host.Top);
             Assert.Equal("Cannot Establish Connection", Host.Dialog.Title);
@@ -53,7 +45,18 @@ namespace LansaLor.Tests
         [Fact]
         public void FailedDownloadAfterLoginShowsCannotEstablishConnection()
         {
-            WebRequest.DefaultWebProxy = new CrmUnreachable();
+            LogInThrough(new CrmUnreachable());
+
+            Assert.IsType<Login>(Host.Top);
+            Assert.Equal("Cannot Establish Connection", Host.Dialog.Title);
+        }
+
+        // Logs in with the proxy given, then points it back at the services. App is set up first, as
+        // its static constructor points the proxy at the services.
+        private static void LogInThrough(IWebProxy proxy)
+        {
+            string services = App.ServicesProxy;
+            WebRequest.DefaultWebProxy = proxy;
             try
             {
                 // The device waits as long as the progress dialog shows.
@@ -61,11 +64,8 @@ namespace LansaLor.Tests
             }
             finally
             {
-                WebRequest.DefaultWebProxy = new WebProxy(App.ServicesProxy);
+                WebRequest.DefaultWebProxy = new WebProxy(services);
             }
-
-            Assert.IsType<Login>(Host.Top);
-            Assert.Equal("Cannot Establish Connection", Host.Dialog.Title);
         }
 
         private static string ClosedPort()
