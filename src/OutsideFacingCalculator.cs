@@ -131,18 +131,18 @@ namespace LansaLor
 
             // The checks above let through only text that int.Parse reads. The product can still
             // overflow.
-            int currentCalculatedValue = (int.Parse(customerInStorePerHourEditText.Text) * int.Parse(hoursOpenedPerDayEditText.Text));
+            int walkInCustomersPerDay = (int.Parse(customerInStorePerHourEditText.Text) * int.Parse(hoursOpenedPerDayEditText.Text));
             // Signage adds up to five times the current traffic, scaled by density. Example: 10
             // per hour for 8 hours gives 80; Medium gives 80 * 5 * 0.35 = 140 extra, so 220. The
             // cast truncates the fractional customer.
-            int currentCalculatedValueWithDigitalSignage = currentCalculatedValue + (int)(currentCalculatedValue * 5.00M * trafficDensity);
+            int walkInCustomersPerDayWithDigitalSignage = walkInCustomersPerDay + (int)(walkInCustomersPerDay * 5.00M * trafficDensity);
             LinearLayout firstSectionResultPanel = new LinearLayout(this);
             firstSectionResultPanel.Orientation = Orientation.Horizontal;
-            firstSectionResultPanel.AddView(createContainer("No DS", currentCalculatedValue.ToString(), this));
-            firstSectionResultPanel.AddView(createContainer("With DS", currentCalculatedValueWithDigitalSignage.ToString(), this));
+            firstSectionResultPanel.AddView(createContainer("No DS", walkInCustomersPerDay.ToString(), this));
+            firstSectionResultPanel.AddView(createContainer("With DS", walkInCustomersPerDayWithDigitalSignage.ToString(), this));
             // The "+#;-#" format writes the sign that createContainer uses for colouring. A zero
             // difference prints as "+" alone, because "#" prints no digits for zero.
-            firstSectionResultPanel.AddView(createContainer("Improvement", (currentCalculatedValueWithDigitalSignage - currentCalculatedValue).ToString("+#;-#"), this));
+            firstSectionResultPanel.AddView(createContainer("Improvement", (walkInCustomersPerDayWithDigitalSignage - walkInCustomersPerDay).ToString("+#;-#"), this));
             resultLinearLayout.AddView(firstSectionResultPanel);
 
 
@@ -155,13 +155,13 @@ namespace LansaLor
             resultLinearLayout.AddView(secondSectiontitleTextView);
 
             int salesPerDay = int.Parse(salePerDayEditText.Text);
-            // This ratio is customers per sale, not sales per customer. Example: 80 walk-ins and
-            // 20 sales give 4. A sales value of 0 was rejected above.
-            decimal oldConversionRate = ((decimal)currentCalculatedValue) / ((decimal)salesPerDay);
+            // Example: 80 walk-ins and 20 sales give 4 customers per sale. A sales value of 0 was
+            // rejected above.
+            decimal customersPerSale = (decimal)walkInCustomersPerDay / salesPerDay;
             // Keeps the same customers-per-sale ratio for the larger crowd. Example: 220 / 4 gives
             // 55. Zero walk-ins, which would make the ratio 0, were rejected above. The cast
             // truncates toward zero.
-            int newSalesPerDay = (int)(((decimal)currentCalculatedValueWithDigitalSignage) / oldConversionRate);
+            int newSalesPerDay = (int)(walkInCustomersPerDayWithDigitalSignage / customersPerSale);
             LinearLayout secondSectionResultPanel = new LinearLayout(this);
             secondSectionResultPanel.Orientation = Orientation.Horizontal;
             secondSectionResultPanel.AddView(createContainer("No DS", salesPerDay.ToString(), this));
@@ -196,14 +196,14 @@ namespace LansaLor
             TextView forthSectiontitleTextView = new TextView(this);
             forthSectiontitleTextView.Text = "Total gross sales per day";
             resultLinearLayout.AddView(forthSectiontitleTextView);
-            decimal grossSales = ((decimal)salesPerDay) * dollarPerSale;
+            decimal grossSales = salesPerDay * dollarPerSale;
             // Uses the truncated integer sale count together with the raised spend per sale.
-            decimal currentCalculatedValueWithDigitalSignageTimesNewDollarPerSale = ((decimal)newSalesPerDay) * newDollarPerSale;
+            decimal grossSalesWithDigitalSignage = newSalesPerDay * newDollarPerSale;
             LinearLayout forthSectionResultPanel = new LinearLayout(this);
             forthSectionResultPanel.Orientation = Orientation.Horizontal;
             forthSectionResultPanel.AddView(createContainer("No DS", grossSales.ToString(), this));
-            forthSectionResultPanel.AddView(createContainer("With DS", currentCalculatedValueWithDigitalSignageTimesNewDollarPerSale.ToString(), this));
-            forthSectionResultPanel.AddView(createContainer("Improvement", (currentCalculatedValueWithDigitalSignageTimesNewDollarPerSale - grossSales).ToString("+$#;-$#"), this));
+            forthSectionResultPanel.AddView(createContainer("With DS", grossSalesWithDigitalSignage.ToString(), this));
+            forthSectionResultPanel.AddView(createContainer("Improvement", (grossSalesWithDigitalSignage - grossSales).ToString("+$#;-$#"), this));
             resultLinearLayout.AddView(forthSectionResultPanel);
 
 
@@ -215,16 +215,15 @@ namespace LansaLor
             TextView fifthSectiontitleTextView = new TextView(this);
             fifthSectiontitleTextView.Text = "Total gross sales per month";
             resultLinearLayout.AddView(fifthSectiontitleTextView);
-            // This is days per month, not per week, using 4 weeks a month. Example: 6 days a week
-            // gives 24.
-            int daysOpenedPerWeek = int.Parse(daysOpenedPerWeekEditText.Text) * 4;
-            decimal grossSalesMonthly = grossSales * ((decimal)daysOpenedPerWeek);
-            decimal currentCalculatedValueWithDigitalSignageTimesNewDollarPerSaleMonthly = currentCalculatedValueWithDigitalSignageTimesNewDollarPerSale * ((decimal)daysOpenedPerWeek);
+            // A month counts as 4 weeks. Example: 6 days a week gives 24.
+            int daysOpenedPerMonth = int.Parse(daysOpenedPerWeekEditText.Text) * 4;
+            decimal grossSalesMonthly = grossSales * daysOpenedPerMonth;
+            decimal grossSalesMonthlyWithDigitalSignage = grossSalesWithDigitalSignage * daysOpenedPerMonth;
             LinearLayout fifthSectionResultPanel = new LinearLayout(this);
             fifthSectionResultPanel.Orientation = Orientation.Horizontal;
             fifthSectionResultPanel.AddView(createContainer("No DS", grossSalesMonthly.ToString(), this));
-            fifthSectionResultPanel.AddView(createContainer("With DS", currentCalculatedValueWithDigitalSignageTimesNewDollarPerSaleMonthly.ToString(), this));
-            fifthSectionResultPanel.AddView(createContainer("Improvement", (currentCalculatedValueWithDigitalSignageTimesNewDollarPerSaleMonthly - grossSalesMonthly).ToString("+$#;-$#"), this));
+            fifthSectionResultPanel.AddView(createContainer("With DS", grossSalesMonthlyWithDigitalSignage.ToString(), this));
+            fifthSectionResultPanel.AddView(createContainer("Improvement", (grossSalesMonthlyWithDigitalSignage - grossSalesMonthly).ToString("+$#;-$#"), this));
             resultLinearLayout.AddView(fifthSectionResultPanel);
 
 
@@ -239,7 +238,7 @@ namespace LansaLor
             //Since, the Improvement in daily profit, that caused by signage, does not add up in a month due to lack of information about new customers, 
             //the monthily improvements calculated by daily profit * 2/10) , is proposed to calculate return on investiment more real. 
             //so the final result will rebound.
-            decimal howMuchProfitIsImputted = (currentCalculatedValueWithDigitalSignageTimesNewDollarPerSale - grossSales) * 0.2M;
+            decimal howMuchProfitIsImputted = (grossSalesWithDigitalSignage - grossSales) * 0.2M;
 
             int breakEvenInMonth = 0;
             int goodROIInMonth = 0;
@@ -259,9 +258,8 @@ namespace LansaLor
 
                 //put cost and profit into the account
                 currentAccountBalance += monthlyCost;
-                // daysOpenedPerWeek already holds days per month. Example: imputed daily profit 30
-                // over 24 days removes 720 per month.
-                currentAccountBalance -= (howMuchProfitIsImputted * daysOpenedPerWeek);
+                // Example: imputed daily profit 30 over 24 days removes 720 per month.
+                currentAccountBalance -= (howMuchProfitIsImputted * daysOpenedPerMonth);
 
                 // The first month the balance drops below zero fixes breakEvenInMonth. The
                 // continue skips the doubling check that month, so goodROIInMonth always ends at
