@@ -117,37 +117,37 @@ namespace LansaLor
             }
 
             // These starting values also cover any spinner text that no case matches.
-            decimal percent = 1.30M, centimeterPerSecond = 0.76M;
+            decimal percent = 1.30M, conversionRate = 0.76M;
 
             switch (goodsPropertySpinner.SelectedItem.ToString())
             {
                 case "Foods and Drinks (Meals)":
                     percent = 1.25M;
-                    centimeterPerSecond = 0.45M;
+                    conversionRate = 0.45M;
                     break;
                 case "Foods and Drinks (Snacks)":
                     percent = 1.30M;
-                    centimeterPerSecond = 0.66M;
+                    conversionRate = 0.66M;
                     break;
                 case "Luxury Good (Wants)":
                     percent = 1.27M;
-                    centimeterPerSecond = 0.68M;
+                    conversionRate = 0.68M;
                     break;
                 case "Normal Good (Wants)":
                     percent = 1.25M;
-                    centimeterPerSecond = 0.66M;
+                    conversionRate = 0.66M;
                     break;
                 case "Needs":
                     percent = 1.10M;
-                    centimeterPerSecond = 0.76M;
+                    conversionRate = 0.76M;
                     break;
                 case "Services (Regular)":
                     percent = 1.30M;
-                    centimeterPerSecond = 0.3M;
+                    conversionRate = 0.3M;
                     break;
                 case "Services (Health)":
                     percent = 1.30M;
-                    centimeterPerSecond = 0.4M;
+                    conversionRate = 0.4M;
                     break;
                 default:
 
@@ -156,7 +156,7 @@ namespace LansaLor
 
             // Only 60% of the per-category rate is applied. For example, Needs gives 0.76 × 0.6 =
             // 0.456.
-            centimeterPerSecond *= 0.6M;
+            conversionRate *= 0.6M;
 
             TextView gainAveragePurchaseTextView = new TextView(this);
             gainAveragePurchaseTextView.Text = "Average dollar value per sale";
@@ -166,31 +166,30 @@ namespace LansaLor
             decimal averagePurchaseBase = decimal.Parse(dollarPerSaleEditText.Text);
             decimal averagePurchaseNew = averagePurchaseBase * percent;
 
-            LinearLayout averagePuchaseLinearLayout = new LinearLayout(this);
-            averagePuchaseLinearLayout.Orientation = Android.Widget.Orientation.Horizontal;
-            averagePuchaseLinearLayout.AddView(createContainer("No DS", averagePurchaseBase.ToString("$#"), this));
-            averagePuchaseLinearLayout.AddView(createContainer("With DS", averagePurchaseNew.ToString("$#"), this));
+            LinearLayout averagePurchaseLinearLayout = new LinearLayout(this);
+            averagePurchaseLinearLayout.Orientation = Android.Widget.Orientation.Horizontal;
+            averagePurchaseLinearLayout.AddView(createContainer("No DS", averagePurchaseBase.ToString("$#"), this));
+            averagePurchaseLinearLayout.AddView(createContainer("With DS", averagePurchaseNew.ToString("$#"), this));
             // The leading + or - in the formatted text picks the colour in createContainer.
-            averagePuchaseLinearLayout.AddView(createContainer("Improvement", (averagePurchaseNew - averagePurchaseBase).ToString("+$#;-$#"), this));
-            resultLinearLayout.AddView(averagePuchaseLinearLayout);
+            averagePurchaseLinearLayout.AddView(createContainer("Improvement", (averagePurchaseNew - averagePurchaseBase).ToString("+$#;-$#"), this));
+            resultLinearLayout.AddView(averagePurchaseLinearLayout);
 
-            TextView purchaseDecisionCustomTextView = new TextView(this);
-            purchaseDecisionCustomTextView.Text = "Number of customers made purchase decision per day";
-            resultLinearLayout.AddView(purchaseDecisionCustomTextView);
+            TextView purchaseDecisionCustomerTextView = new TextView(this);
+            purchaseDecisionCustomerTextView.Text = "Number of customers made purchase decision per day";
+            resultLinearLayout.AddView(purchaseDecisionCustomerTextView);
 
             int purchaseDecisionCustomerBase = int.Parse(salePerDayEditText.Text);
             // Foot traffic per day, e.g. 20 an hour × 10 hours = 200.
-            int howManyCustomerHourBase = int.Parse(customerInStorePerHourEditText.Text)*int.Parse(hoursOpenedPerDayEditText.Text);
-            int purchaseDecisionCustomBase = purchaseDecisionCustomerBase;
+            int customersPerDayBase = int.Parse(customerInStorePerHourEditText.Text)*int.Parse(hoursOpenedPerDayEditText.Text);
             // Buyers rise by the rate times the visitors who did not buy. Example: 50 + (200 − 50)
             // × 0.456 = 118.4. If daily sales exceed traffic, the new figure falls below the base.
-            decimal purchaseDecisionCustomerNew = (((decimal)howManyCustomerHourBase - purchaseDecisionCustomerBase) * centimeterPerSecond) + purchaseDecisionCustomerBase;
+            decimal purchaseDecisionCustomerNew = (((decimal)customersPerDayBase - purchaseDecisionCustomerBase) * conversionRate) + purchaseDecisionCustomerBase;
 
             LinearLayout purchaseDecisionLinearLayout = new LinearLayout(this);
             purchaseDecisionLinearLayout.Orientation = Android.Widget.Orientation.Horizontal;
-            purchaseDecisionLinearLayout.AddView(createContainer("No DS", purchaseDecisionCustomBase.ToString("#"), this));
+            purchaseDecisionLinearLayout.AddView(createContainer("No DS", purchaseDecisionCustomerBase.ToString("#"), this));
             purchaseDecisionLinearLayout.AddView(createContainer("With DS", purchaseDecisionCustomerNew.ToString("#"), this));
-            purchaseDecisionLinearLayout.AddView(createContainer("Improvement", (purchaseDecisionCustomerNew - purchaseDecisionCustomBase).ToString("+#;-#"), this));
+            purchaseDecisionLinearLayout.AddView(createContainer("Improvement", (purchaseDecisionCustomerNew - purchaseDecisionCustomerBase).ToString("+#;-#"), this));
             resultLinearLayout.AddView(purchaseDecisionLinearLayout);
 
 
@@ -199,7 +198,7 @@ namespace LansaLor
             resultLinearLayout.AddView(totalGrossSalePerDayTextView);
 
             // The new gross uses both the higher buyer count and the higher average sale.
-            decimal perDayGrossSale = purchaseDecisionCustomBase * averagePurchaseBase;
+            decimal perDayGrossSale = purchaseDecisionCustomerBase * averagePurchaseBase;
             decimal perDayGrossSaleNew = purchaseDecisionCustomerNew * averagePurchaseNew;
 
             LinearLayout perDayGrossSaleLinearLayout = new LinearLayout(this);
@@ -272,15 +271,15 @@ namespace LansaLor
                 }
             }
 
-            LinearLayout roiSeceondLinearLayout = new LinearLayout(this);
-            roiSeceondLinearLayout.Orientation = Android.Widget.Orientation.Horizontal;
+            LinearLayout roiSecondLinearLayout = new LinearLayout(this);
+            roiSecondLinearLayout.Orientation = Android.Widget.Orientation.Horizontal;
 
-            roiSeceondLinearLayout.AddView(createContainer("Break Even", breakEvenPoint.ToString(), this));
-            roiSeceondLinearLayout.AddView(createContainer("+100% ROI", greatROI.ToString(), this));
+            roiSecondLinearLayout.AddView(createContainer("Break Even", breakEvenPoint.ToString(), this));
+            roiSecondLinearLayout.AddView(createContainer("+100% ROI", greatROI.ToString(), this));
             // Both counts are equal only when break-even is not reached before month 48. The
             // result is then labelled "-Not Good".
-            roiSeceondLinearLayout.AddView(createContainer("DS Feasible", breakEvenPoint == greatROI ? "-Not Good" : "+Good", this));
-            resultLinearLayout.AddView(roiSeceondLinearLayout);
+            roiSecondLinearLayout.AddView(createContainer("DS Feasible", breakEvenPoint == greatROI ? "-Not Good" : "+Good", this));
+            resultLinearLayout.AddView(roiSecondLinearLayout);
         }
 
 
