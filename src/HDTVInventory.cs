@@ -140,7 +140,7 @@ namespace LansaLor
                 //showing price (with sale busting if any)
                 var priceTextView = new TextView(this);
                 // "c" formats the price as currency in the device's current culture.
-                priceTextView.Text = "" + item.Price.ToString("c");
+                priceTextView.Text = item.Price.ToString("c");
                 priceTextView.TextSize = 14;
 
                 if (item.IsOnSale)
@@ -160,13 +160,13 @@ namespace LansaLor
                 inventoryTextView.Text = "Inventory Qty: " + item.InventoryQTY;
                 ll.AddView(inventoryTextView);
 
-                var viewingAnglegTextView = new TextView(this);
-                viewingAnglegTextView.Text = "Viewing Angle: " + item.ViewingAngle;
-                ll.AddView(viewingAnglegTextView);
+                var viewingAngleTextView = new TextView(this);
+                viewingAngleTextView.Text = "Viewing Angle: " + item.ViewingAngle;
+                ll.AddView(viewingAngleTextView);
 
-                var brigntenessTextView = new TextView(this);
-                brigntenessTextView.Text = "Brightness: " + item.Brightness;
-                ll.AddView(brigntenessTextView);
+                var brightnessTextView = new TextView(this);
+                brightnessTextView.Text = "Brightness: " + item.Brightness;
+                ll.AddView(brightnessTextView);
 
                 ll.SetPadding(0, 20, 0, 20);
 
@@ -198,12 +198,12 @@ namespace LansaLor
             manufacturerSpinner.Adapter = manufacturerSpinnerAdapter;
 
             //price sorting
-            var salePrice = new List<string>();
-            salePrice.Add("Low to High");
-            salePrice.Add("High to Low");
+            var priceSortingOptions = new List<string>();
+            priceSortingOptions.Add("Low to High");
+            priceSortingOptions.Add("High to Low");
 
-            var priceSortingAdpater = new ArrayAdapter(this, Android.Resource.Layout.SimpleListItem1, salePrice);
-            priceSortingSpinner.Adapter = priceSortingAdpater;
+            var priceSortingAdapter = new ArrayAdapter(this, Android.Resource.Layout.SimpleListItem1, priceSortingOptions);
+            priceSortingSpinner.Adapter = priceSortingAdapter;
         }
 
         private void refreshDisplaySizeBasedOnManufacturer()
